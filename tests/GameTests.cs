@@ -65,6 +65,15 @@ public class GameTests {
 		Program.command ("wait 1");
 	}
 
+	// READY with its canvas instead of the one left, a new player in place of the last one, and no couples
+	void assertReady (string leftCanvas, Player lastPlayer) {
+		Assert.Equal (Events.GameState.READY, events.gameState);
+		Assert.True (shown ("readyCanvas"));
+		Assert.False (shown (leftCanvas));
+		Assert.True (lastPlayer == null);
+		Assert.Empty (rendered ());
+	}
+
 	[Fact]
 	public void attractModeTurnsTowardsTheNearestGapAndRestartsOnAHit () {
 		Assert.Equal (Events.GameState.MENU, events.gameState);
@@ -93,11 +102,7 @@ public class GameTests {
 	public void playGivesReadyAndATapStartsTheGame () {
 		var menuPlayer = player;
 		Program.command ("click play");
-		Assert.Equal (Events.GameState.READY, events.gameState);
-		Assert.True (shown ("readyCanvas"));
-		Assert.False (shown ("menuCanvas"));
-		Assert.True (menuPlayer == null);
-		Assert.Empty (rendered ());
+		assertReady ("menuCanvas", menuPlayer);
 
 		Program.command ("tap");
 		Assert.Equal (Events.GameState.RUNNING, events.gameState);
@@ -161,13 +166,9 @@ public class GameTests {
 		playGame ("play", 0);
 		var lostPlayer = player;
 		Program.command ("click retry");
-		Assert.Equal (Events.GameState.READY, events.gameState);
-		Assert.True (shown ("readyCanvas"));
-		Assert.False (shown ("gameOverCanvas"));
-		Assert.True (lostPlayer == null);
+		assertReady ("gameOverCanvas", lostPlayer);
 		Assert.InRange (player.transform.position.x, -0.1f, 0.1f);
 		Assert.Equal (-3, player.transform.position.y);
-		Assert.Empty (rendered ());
 	}
 
 	[Fact]
