@@ -11,7 +11,7 @@ public class ScrollHandler : MonoBehaviour {
 	//Constants
 	private int BRICK_COUPLE_TO_RENDER = 6;
 	private float Y_DISTANCE_BETWEEN_BRICK_COUPLES = 3.3f;
-	private float SCROLL_VELOCITY = (float)0.06;
+	private float SCROLL_VELOCITY = 0.06f;
 
 	//Variables
 	private GameObject lastRenderedBrickCouple;
