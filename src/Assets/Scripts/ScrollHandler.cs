@@ -31,11 +31,11 @@ public class ScrollHandler : MonoBehaviour {
 		//load Prefabs and put them on Screen
 		for (int i = 0; i < BRICK_COUPLE_TO_RENDER; i++) {
 		
-			var gameObject = (GameObject)Resources.Load("BrickCouple");
-			gameObject = Instantiate(gameObject);
-			gameObject.transform.position = new Vector3(1000, 1000, 1000);
-			gameObject.tag = "Unrendered";
-			brickCouples[i] = gameObject;
+			var brickCouple = (GameObject)Resources.Load("BrickCouple");
+			brickCouple = Instantiate(brickCouple);
+			brickCouple.transform.position = new Vector3(1000, 1000, 1000);
+			brickCouple.tag = "Unrendered";
+			brickCouples[i] = brickCouple;
 		}
 
 		//Calculate brickCouplesBoundSizeY
