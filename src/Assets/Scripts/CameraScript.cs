@@ -24,8 +24,8 @@ public class CameraScript : MonoBehaviour {
 
 	private void adjustCamera(){
 
-		float w = (float)Screen.width / (float)Screen.height;
-		float new_size = WORLD_WIDTH / w;
+		float screenAspect = (float)Screen.width / (float)Screen.height;
+		float new_size = WORLD_WIDTH / screenAspect;
 		Camera.main.orthographicSize = new_size / 2;
 
 	}
@@ -33,8 +33,8 @@ public class CameraScript : MonoBehaviour {
 	private float getWorldWidth(){
 		
 		
-		float w = (float)Screen.width / (float)Screen.height;
-		float size = Camera.main.orthographicSize * 2 * w;
+		float screenAspect = (float)Screen.width / (float)Screen.height;
+		float size = Camera.main.orthographicSize * 2 * screenAspect;
 		return size;
 	}
 
