@@ -36,9 +36,7 @@ public class PopUpsHandler : MonoBehaviour {
 
 	public void setReviewPopUpShowedPrefs(){
 
-		var _reviewPopUpShowed = "reviewPopUpShowed";
-
-		PlayerPrefs.SetInt(_reviewPopUpShowed,1);
+		PlayerPrefs.SetInt("reviewPopUpShowed",1);
 
 	}
 
