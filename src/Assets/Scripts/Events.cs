@@ -20,7 +20,7 @@ public class Events : MonoBehaviour {
 	private ScrollHandler scrollHandler;
 	private PopUpsHandler popUpsHandler;
 	private GameOver gameOver;
-	private AI AI;
+	private AI ai;
 	private Ads ads;
 
 	//[CANVAS]
@@ -39,7 +39,7 @@ public class Events : MonoBehaviour {
 		loadAllCanvas ();
 
 		ads = GameObject.Find ("Ads").GetComponent<Ads>();
-		this.AI = GameObject.Find ("AI").GetComponent<AI>();
+		ai = GameObject.Find ("AI").GetComponent<AI>();
 		player = GameObject.Find ("player").GetComponent<Player> ();
 
 		getHandlers ();
@@ -89,7 +89,7 @@ public class Events : MonoBehaviour {
 		//set canvas
 		changeCanvas (runningCanvas);
 
-		AI.gameObject.SetActive (false);
+		ai.gameObject.SetActive (false);
 
 		//reset stuffs
 		pointsHandler.initialize ();
@@ -105,9 +105,9 @@ public class Events : MonoBehaviour {
 		//set canvas
 		changeCanvas (readyCanvas);
 
-		AI.gameObject.SetActive (true);
+		ai.gameObject.SetActive (true);
 
-		AI.setPlayer (player);
+		ai.setPlayer (player);
 
 		//reset stuffs
 		scrollHandler.reset ();
